@@ -42,6 +42,14 @@ namespace CCLForCWDC8
         private Object m_loginUserData=null;
 
         /// <summary>
+        /// CCLのAPIを作成します。
+        /// </summary>
+        public unsafe CCLWrapper()
+        {
+            m_cclApi = Module1.CreateCCLApi();
+        }
+
+        /// <summary>
         /// Disposeのラッパです
         /// </summary>
         private void fnFinalize()

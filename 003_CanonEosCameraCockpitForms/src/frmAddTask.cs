@@ -104,9 +104,8 @@ namespace Canon.Eos.CameraCockpit.Forms
                         this.txtRules.Items.Add(departmentFilter);
                         continue;
                     }
-                    // Only names containing the default department after their first character are
-                    // added.
-                    if (departmentFilter.IndexOf(str2) > 0)
+                    // Only names containing the default department are added.
+                    if (departmentFilter.IndexOf(str2) >= 0)
                     {
                         this.txtRules.Items.Add(departmentFilter);
                     }

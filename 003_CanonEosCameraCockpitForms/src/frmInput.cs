@@ -52,7 +52,7 @@ namespace Canon.Eos.CameraCockpit.Forms
             try
             {
                 this.gbContent = this.txtContent.Text;
-                this.gbContent = this.gbContent.Replace("\r\n", "!");
+                this.gbContent = this.gbContent.Replace("\r\n", "\n").Replace("\n", "!");
                 string str = "update gtask set " + this.gbName + "='" + this.gbContent.Replace("'", "''") + "' where 关键码='" + (this.gbKeyCode ?? "").Replace("'", "''") + "'";
                 Database.webExecuteCommand(str);
                 base.Close();
