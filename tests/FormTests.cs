@@ -34,7 +34,7 @@ public class FormTests
     }
 
     [Fact]
-    public void AddTask_StartAddsTheCountOfRecordsWithRuleAndKind()
+    public void AddTask_StartAddsTheCountOfRecordsAndCloseAddsNone()
     {
         server.SignIn("admin", "全部");
         Database.gbDefaultDepartmentName = "";
@@ -45,13 +45,21 @@ public class FormTests
             Assert.Equal(new[] { "中卡" }, Find<ComboBox>(form, "txtKinds").Items.Cast<string>());
             Find<ComboBox>(form, "txtCount").Text = "2";
             Find<Button>(form, "buttonX2").PerformClick();
-            Assert.Equal(2, form.gbTotal);
-            Assert.True(Program.AddTasks(form.gbTotal, form.gbRuleName, form.gbCertKind));
+            Assert.True(Program.AddTasks(form));
         }
         DataTable tasks = Database.webExecuteQuery("select * from GTask where 证书类型='中卡'");
         Assert.Equal(before + 2, tasks.Rows.Count);
         Assert.Equal("中卡号", tasks.Rows[before + 1]["编号规则"]);
         Assert.Equal("admin", tasks.Rows[before + 1]["主检"]);
+
+        int all = Database.webExecuteQuery("select * from GTask").Rows.Count;
+        using (frmAddTask form = new frmAddTask())
+        {
+            form.Show();
+            Find<Button>(form, "buttonX1").PerformClick();
+            Assert.False(Program.AddTasks(form));
+        }
+        Assert.Equal(all, Database.webExecuteQuery("select * from GTask").Rows.Count);
     }
 
     [Fact]

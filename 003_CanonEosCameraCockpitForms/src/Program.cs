@@ -47,26 +47,28 @@ namespace Canon.Eos.CameraCockpit
 
             frmAddTask form = new frmAddTask();
             Application.Run(form);
-            if (form.gbTotal > 0)
-            {
-                AddTasks(form.gbTotal, form.gbRuleName, form.gbCertKind);
-            }
+            AddTasks(form);
         }
 
         /// <summary>
-        /// Adds <paramref name="count"/> GTask records with the given rule and certificate kind,
-        /// the current user being their 主检.
+        /// Reads the closed <see cref="frmAddTask"/>: only 开始新增 returns a rule name, and then
+        /// gbTotal GTask records with its rule and certificate kind are added, the current user
+        /// being their 主检.
         /// </summary>
-        internal static bool AddTasks(int count, string ruleName, string certKind)
+        internal static bool AddTasks(frmAddTask form)
         {
+            if (form.gbTotal <= 0 || form.gbRuleName == "")
+            {
+                return false;
+            }
             DataTable table = new DataTable("GTask");
             table.Columns.Add("关键码");
             table.Columns.Add("编号规则");
             table.Columns.Add("证书类型");
             table.Columns.Add("主检");
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < form.gbTotal; i++)
             {
-                table.Rows.Add(Database.getKeyCode(), ruleName, certKind, Database.gbCurrentUserName);
+                table.Rows.Add(Database.getKeyCode(), form.gbRuleName, form.gbCertKind, Database.gbCurrentUserName);
             }
             return Database.webExecuteAddCommand(table);
         }
