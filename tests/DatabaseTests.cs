@@ -102,17 +102,21 @@ public class DatabaseTests
     }
 
     [Fact]
-    public void DownloadSingnatures_FetchesOnlyMissingOrResizedSignatures()
+    public void DownloadSingnatures_FetchesOnlyMissingOrResizedSignaturesAndTemplates()
     {
         Directory.CreateDirectory(Path.Combine(server.DataFolder, "Reports"));
         File.WriteAllText(Path.Combine(server.DataFolder, "Reports", "1.jpg"), "signature");
+        File.WriteAllText(Path.Combine(server.DataFolder, "Reports", "1.frx"), "template");
         DataTable members = Database.webExecuteQuery("select * from GMember");
-        string local = "d:\\Signs\\admin.jpg";
+        Database.GReportTable = Database.webExecuteQuery("select * from GReport");
+        string local = "d:\\Signs\\admin.jpg", template = "d:\\Signs\\中卡.frx";
         File.Delete(local);
+        File.Delete(template);
         try
         {
             Database.downloadSingnatures(members);
             Assert.Equal("signature", File.ReadAllText(local));
+            Assert.Equal("template", File.ReadAllText(template));
 
             File.WriteAllText(local, "SIGNATURE");
             Database.downloadSingnatures(members);
@@ -125,6 +129,7 @@ public class DatabaseTests
         finally
         {
             File.Delete(local);
+            File.Delete(template);
         }
     }
 
@@ -138,6 +143,7 @@ public class DatabaseTests
         Assert.Equal("文本", back[0]);
         Assert.Equal("值", ((DataTable)back[1]).Rows[0]["名称"]);
         Assert.Null(Database.DecompressData(new byte[] { 1, 2, 3 }));
+        Assert.Null(Database.DecompressData(Database.CompressData(new ArrayList { new Hashtable() })));
     }
 
     [Fact]
@@ -150,7 +156,7 @@ public class DatabaseTests
         Assert.Equal(22, first.Length);
         Assert.True(string.CompareOrdinal(first, second) < 0);
 
-        Assert.Equal("AB12,中", Database.GetBanJiao("ＡＢ１２，中"));
+        Assert.Equal("AB12,中￥", Database.GetBanJiao("ＡＢ１２，中￥"));
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Database.getMD5("abc"));
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -20,6 +21,24 @@ public class FormTests
     private static T Find<T>(Form form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true)[0];
+    }
+
+    /// <summary>Runs the action, closing the message box it shows; tells whether it showed one.</summary>
+    private static bool ShowsMessage(Action action)
+    {
+        bool shown = false;
+        using (Timer timer = new Timer { Interval = 100 })
+        {
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
+                shown |= box != null;
+                box?.Close();
+            };
+            timer.Start();
+            action();
+        }
+        return shown;
     }
 
     private static string[] Rules(string user, string department, string defaultDepartment, ServerFixture server)
@@ -60,6 +79,15 @@ public class FormTests
             Assert.False(Program.AddTasks(form));
         }
         Assert.Equal(all, Database.webExecuteQuery("select * from GTask").Rows.Count);
+
+        using (frmAddTask form = new frmAddTask())
+        {
+            form.Show();
+            Find<Button>(form, "buttonX2").PerformClick();
+            Database.gbCurrentUserKeyCode = "";
+            Assert.True(ShowsMessage(() => Assert.False(Program.AddTasks(form))));
+        }
+        server.SignIn("admin", "全部");
     }
 
     [Fact]
@@ -100,5 +128,14 @@ public class FormTests
         }
         DataTable task = Database.webExecuteQuery("select 检测参数 from GTask where 关键码='" + keyCode + "'");
         Assert.Equal("三!四", task.Rows[0]["检测参数"]);
+
+        using (frmInput form = new frmInput(keyCode, "无此字段", ""))
+        {
+            form.Show();
+            Find<RichTextBox>(form, "txtContent").Text = "五";
+            Assert.True(ShowsMessage(() => Find<Button>(form, "buttonX2").PerformClick()));
+            Assert.True(form.Visible);
+            Assert.Equal("", form.gbContent);
+        }
     }
 }

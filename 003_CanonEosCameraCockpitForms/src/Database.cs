@@ -8,6 +8,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Security.Cryptography;
@@ -403,6 +404,7 @@ namespace Canon.Eos.CameraCockpit.Forms
             {
                 MemoryStream memoryStream = new MemoryStream(byt);
                 BinaryFormatter b = new BinaryFormatter();
+                b.Binder = new DataBinder();
                 ZipInputStream ss = new ZipInputStream(memoryStream);
                 ZipEntry ze = ss.GetNextEntry();
                 ArrayList bytes=(ArrayList)b.Deserialize(ss);
@@ -461,7 +463,7 @@ namespace Canon.Eos.CameraCockpit.Forms
                             long fs = fi.Length;
                             if (idsv.Contains(kc+fs)) continue;
                         }
-                        string u = gbRemoteServer + "/Reports/" + kc + ".jpg";
+                        string u = gbRemoteServer + "/Reports/" + kc + ".frx";
                         WebClient2 wc = new WebClient2();
                         wc.DownloadFile(u, fp);
                         wc.Dispose();
@@ -522,7 +524,7 @@ namespace Canon.Eos.CameraCockpit.Forms
                 List = System.Text.Encoding.Unicode.GetBytes(Ch, i, 1);
                 if (List.Length == 2)
                 {
-                    if (List[1] == 255)
+                    if (List[1] == 255 && List[0] <= 0x5E)
                     {
                         List[0] = (byte)(List[0] + 32);
                         List[1] = 0;
@@ -565,5 +567,18 @@ namespace Canon.Eos.CameraCockpit.Forms
                 }
         }
  
+    }
+
+    //数据包只含ArrayList、DataTable及其版本号,拒绝其他类型
+    class DataBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            foreach (Type type in new Type[] { typeof(ArrayList), typeof(DataTable), typeof(Version) })
+            {
+                if (type.FullName == typeName) return type;
+            }
+            throw new SerializationException(typeName);
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace Canon.Eos.CameraCockpit
         /// <summary>
         /// Reads the closed <see cref="frmAddTask"/>: only 开始新增 returns a rule name, and then
         /// gbTotal GTask records with its rule and certificate kind are added, the current user
-        /// being their 主检.
+        /// being their 主检. A failed save shows 保存失败.
         /// </summary>
         internal static bool AddTasks(frmAddTask form)
         {
@@ -70,7 +70,12 @@ namespace Canon.Eos.CameraCockpit
             {
                 table.Rows.Add(Database.getKeyCode(), form.gbRuleName, form.gbCertKind, Database.gbCurrentUserName);
             }
-            return Database.webExecuteAddCommand(table);
+            if (!Database.webExecuteAddCommand(table))
+            {
+                MessageBox.Show("保存失败");
+                return false;
+            }
+            return true;
         }
     }
 }

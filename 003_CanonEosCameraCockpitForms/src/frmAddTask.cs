@@ -83,7 +83,7 @@ namespace Canon.Eos.CameraCockpit.Forms
             int num;
             string departmentFilter;
             string str2;
-            // Any failure ends loading silently, leaving the lists as filled so far.
+            // Any failure ends loading with a message, leaving the lists as filled so far.
             try
             {
                 departmentFilter = "select 规则名称 from GRule where (所属科室='全部' or 所属科室='" + SqlText(Database.gbCurrentUserDepartment) + "')  order by 规则名称 asc";
@@ -131,6 +131,7 @@ namespace Canon.Eos.CameraCockpit.Forms
             }
             catch
             {
+                MessageBox.Show("读取数据失败");
             }
         }
 

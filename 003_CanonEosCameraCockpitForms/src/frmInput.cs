@@ -54,7 +54,12 @@ namespace Canon.Eos.CameraCockpit.Forms
                 this.gbContent = this.txtContent.Text;
                 this.gbContent = this.gbContent.Replace("\r\n", "\n").Replace("\n", "!");
                 string str = "update gtask set " + this.gbName + "='" + this.gbContent.Replace("'", "''") + "' where 关键码='" + (this.gbKeyCode ?? "").Replace("'", "''") + "'";
-                Database.webExecuteCommand(str);
+                if (!Database.webExecuteCommand(str))
+                {
+                    this.gbContent = "";
+                    MessageBox.Show("保存失败");
+                    return;
+                }
                 base.Close();
             }
             catch

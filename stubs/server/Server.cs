@@ -128,7 +128,7 @@ internal static class Server
             case "ename":
                 return Pack(Listing(Path.Combine(dataFolder, "Files", query["wid"]), "*", Path.GetFileName));
             case "esign":
-                return Pack(Listing(Path.Combine(dataFolder, "Reports"), "*.jpg", Path.GetFileNameWithoutExtension));
+                return Pack(Listing(Path.Combine(dataFolder, "Reports"), "*", Path.GetFileNameWithoutExtension));
         }
         response.StatusCode = 400;
         return Text("unknown command");
